@@ -1,0 +1,22 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+using System.Runtime.CompilerServices;
+using System.Diagnostics;
+namespace PrileRex.Properties
+{
+    [CompilerGenerated]
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
+
+        public static Settings Default
+        {
+            [DebuggerNonUserCode]
+            get
+            {
+                return Settings.defaultInstance;
+            }
+        }
+    }
+}
