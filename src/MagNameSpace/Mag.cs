@@ -108,8 +108,8 @@ namespace MagNameSpace
             
             // Hover images are read from the application folder. Image.FromFile throws if either
             // file is missing, so loading fails at this point.
-            b1 = Image.FromFile(Application.StartupPath+"\\button1.jpg");
-            b2 = Image.FromFile(Application.StartupPath + "\\button2.jpg");
+            b1 = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "button1.jpg"));
+            b2 = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "button2.jpg"));
         }
         /// <summary>
         /// 重新设置内部控件的位置
@@ -629,7 +629,7 @@ namespace MagNameSpace
             }
             if (processNum < 2)
             {
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\PrileRex.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "PrileRex.exe"));
             }
             else
             {

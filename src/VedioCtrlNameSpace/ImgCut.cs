@@ -1,4 +1,4 @@
-using PrileRex.shareOCX;
+using static PrileRex.shareOCX;
 
 namespace VedioCtrlNameSpace
 {

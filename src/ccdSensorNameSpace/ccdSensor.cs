@@ -253,7 +253,7 @@ namespace ccdSensorNameSpace
                 {
                     // With no rows received yet, the logo file is shown in both boxes instead of
                     // history.
-                    bit_img = new Bitmap(Application.StartupPath + @"\logo.png");
+                    bit_img = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "logo.png"));
                     bitBin_img = bit_img;
                 }
             }

@@ -28,14 +28,14 @@ namespace serialCtrlNamsSpace
             /**
              * 配置Mode
              */
-            string str = PrileRex.shareOCX.fileManange1.getObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";");
+            string str = PrileRex.shareOCX.fileManange1.getObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";");
             // A missing or blank setting falls back to index 0 and is written back, so the file
             // always holds a Mode entry afterwards. A stored value that is not a single digit
             // leaves the selection unchanged.
             if (str.Trim() == "__Error" || str.Trim() == "")
             {
                 comboBox3.SelectedIndex = 0;
-                PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";", comboBox3.SelectedIndex.ToString());
+                PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";", comboBox3.SelectedIndex.ToString());
             }
             else if (str.Length == 1 && str[0] >= '0' && str[0] <= '9')
             {
@@ -49,11 +49,11 @@ namespace serialCtrlNamsSpace
             * 串口号的读取
             */
 
-            str = PrileRex.shareOCX.fileManange1.getObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";");
+            str = PrileRex.shareOCX.fileManange1.getObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";");
             if (str.Trim() == "__Error" || str.Trim() == "")
             {
                 comboBox1.Text = "COM4";
-                PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";", comboBox1.Text);
+                PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";", comboBox1.Text);
             }
             else
             {
@@ -64,11 +64,11 @@ namespace serialCtrlNamsSpace
             /**
              * 串口波特率的读取
              */
-            str = PrileRex.shareOCX.fileManange1.getObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";");
+            str = PrileRex.shareOCX.fileManange1.getObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";");
             if (str.Trim() == "__Error" || str.Trim() == "")
             {
                 comboBox2.Text = "115200";
-                PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";", comboBox2.Text);
+                PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";", comboBox2.Text);
             }
             else
             {
@@ -696,7 +696,7 @@ namespace serialCtrlNamsSpace
         /* 串口模式与学习模式的切换 */
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";", comboBox3.SelectedIndex.ToString());
+            PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Mode=", ";", comboBox3.SelectedIndex.ToString());
             ConfigNameSpace.softConfig.mainForm.tabControl_sub.serialCtrl.mode = comboBox3.Text;
             // Leaving the mode named "串口模式" closes the port and ends any data capture.
             if (ConfigNameSpace.softConfig.mainForm.tabControl_sub.serialCtrl.mode != "串口模式")
@@ -712,7 +712,7 @@ namespace serialCtrlNamsSpace
         */
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";", comboBox1.Text);
+            PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Number=", ";", comboBox1.Text);
         }
         /**
         * 刷新端口号函数
@@ -766,7 +766,7 @@ namespace serialCtrlNamsSpace
         */
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PrileRex.shareOCX.fileManange1.refreshObject((int)(PrileRexOCX.fileManange.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";", comboBox2.Text);
+            PrileRex.shareOCX.fileManange1.refreshObject((int)(fileManageNameSpace.fileManage.ConfigInfoEnum.CC_SERIALPORT_INFO), "Rate=", ";", comboBox2.Text);
         }
 
         private void timer1_Tick(object sender, EventArgs e)

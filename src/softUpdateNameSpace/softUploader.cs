@@ -1,5 +1,5 @@
 using ConfigNameSpace;
-using PrileRex.shareOCX;
+using static PrileRex.shareOCX;
 using System;
 using System.ComponentModel;
 using System.Drawing;

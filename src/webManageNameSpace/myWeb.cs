@@ -7,7 +7,7 @@ using System.Threading;
 using PrileRex.Properties;
 using ConfigNameSpace;
 using System.Net.NetworkInformation;
-using PrileRex.shareOCX;
+using static PrileRex.shareOCX;
 
 namespace webManageNameSpace
 {
