@@ -135,6 +135,11 @@ namespace serialCtrlNamsSpace
 
                 // Stale bytes from before the open are dropped so decoding starts on fresh data.
                 mySerialPort.DiscardInBuffer();
+                // Mono从不触发DataReceived，串口打开期间由后台线程轮询
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    new System.Threading.Thread(monoPoll) { IsBackground = true }.Start();
+                }
 
                 button1.Text = "Close(&D)";
                 pictureBox1.Image = new Bitmap("BlueTooth.png");
@@ -145,6 +150,24 @@ namespace serialCtrlNamsSpace
             {
                 PrileRex.shareOCX.commandShow1.show("Message", "串口不能使用", Color.White);
                 System.Media.SystemSounds.Hand.Play();
+            }
+        }
+
+        private void monoPoll()
+        {
+            try
+            {
+                while (mySerialPort.IsOpen)
+                {
+                    if (mySerialPort.BytesToRead > 0)
+                    {
+                        mySerialPort_DataReceived(mySerialPort, null);
+                    }
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            catch
+            {
             }
         }
 
@@ -655,10 +678,9 @@ namespace serialCtrlNamsSpace
                                         */
                                         if (sum == SerialPortStruct.receiveBuffer[SerialPortStruct.receiveCount - 1])
                                         {
-                                            // The array is sized from magNum while the loop runs
-                                            // to magNum1. This holds only while magNum1 does not
-                                            // exceed magNum.
-                                            short[] magData = new short[MagNameSpace.MagGroup.magNum + 1];
+                                            // The array is sized from magNum1, the count that
+                                            // the loop below runs to.
+                                            short[] magData = new short[MagNameSpace.MagGroup.magNum1 + 1];
                                             magData[0] = 1;	//电磁感应类型
                                             for (i = 0; i < MagNameSpace.MagGroup.magNum1; i++)
                                             {

@@ -468,6 +468,8 @@ namespace softUpdateNameSpace
             {
                 downloadErr = true;
             }
+            //文件写完(成功或失败)，timer1可以读取XML文件
+            xmlManage.IsUsingXml = false;
         }
         
         private string getSizeString(long lpSize)

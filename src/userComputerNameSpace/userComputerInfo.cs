@@ -60,13 +60,13 @@ namespace userComputerNameSpace
             // Each input character adds one decimal group to the result, so the output length
             // varies with the characters.
             string s = "";
-            str.ToUpper();
+            str = str.ToUpper();
             for (int i = 0; i < str.Length; i++)
             {
                 char ch = str[i];
                 int x = 0;
-                // Only A-Z and 0-9 are mapped, A to 0 and '0' to 0; every other character,
-                // lowercase included, stays 0.
+                // The input is upper-cased first, so a-z map like A-Z. Only A-Z and 0-9 are
+                // mapped, A to 0 and '0' to 0; every other character stays 0.
                 if ((ch >= 65) && (ch <= 90))
                     x = ch - 65;
                 else if ((ch >= 48) && (ch <= 57))
@@ -84,13 +84,13 @@ namespace userComputerNameSpace
         public static string password1(string str)
         {
             string s = "";
-            str.ToUpper();
+            str = str.ToUpper();
             for (int i = 0; i < str.Length; i++)
             {
                 char ch = str[i];
                 int x = 0;
-                // The same mapping as password: A-Z and 0-9 become 0-25 or 0-9, and anything else
-                // becomes 0.
+                // The same mapping as password on the upper-cased input: A-Z and 0-9 become 0-25
+                // or 0-9, and anything else becomes 0.
                 if ((ch >= 65) && (ch <= 90))
                     x = ch - 65;
                 else if ((ch >= 48) && (ch <= 57))

@@ -62,7 +62,9 @@ namespace webManageNameSpace
         public static bool testWebConnect()
         {
             Ping pingClient = new Ping();
-            PingReply reply = pingClient.Send("61.135.169.125");
+            //配置文件第0节的PingHost=可以指定测试的地址
+            string host = fileManange1.getObject(0, "PingHost=", ";");
+            PingReply reply = pingClient.Send(host == "__Error" ? "61.135.169.125" : host);
             if (reply.Status == IPStatus.Success)
             {
                 webConnected = true;
