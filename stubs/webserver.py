@@ -4,10 +4,13 @@
 PrileRex reaches it as its HTTP proxy (http_proxy=http://127.0.0.1:PORT; Mono's WebClient
 honours it), so the host names in the code stay as they are. A request for http://HOST/PATH is
 answered with the file web/HOST/PATH beside this script (web/HOST/index.html for "/"), and with
-404 when there is none. Usage: webserver.py [PORT], 8099 by default.
+404 when there is none. Usage: webserver.py [PORT], 8099 by default. Started with a pipe as its
+standard input (as the tests start it), it stops when that pipe closes.
 """
 import os
+import stat
 import sys
+import threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit
 
@@ -35,4 +38,6 @@ if __name__ == '__main__':
     port = int(sys.argv[1]) if len(sys.argv) > 1 else 8099
     server = ThreadingHTTPServer(('127.0.0.1', port), Handler)
     print('listening on 127.0.0.1:%d' % port, flush=True)
+    if stat.S_ISFIFO(os.fstat(0).st_mode):
+        threading.Thread(target=lambda: (sys.stdin.read(), os._exit(0)), daemon=True).start()
     server.serve_forever()

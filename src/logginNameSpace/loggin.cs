@@ -35,6 +35,22 @@ namespace logginNameSpace
         public loggin()
         {
             free = this;
+            readConfig();
+            InitializeComponent();
+            //淡入
+            if (shareOCX.fileManange1.getObject(0, "Blend=", ";").Trim() != "0")
+            {
+                this.Opacity = 0;
+                timer_blend.Enabled = true;
+            }
+            webManageNameSpace.myWeb.getWebInfo();
+        }
+
+        /// <summary>
+        /// 启动时读入配置，须在各控件读取这些值之前
+        /// </summary>
+        private static void readConfig()
+        {
             //组别：摄像头组和电赛解码摄像头数据，光电组解码CCD数据，电磁组解码电磁数据
             string groups = shareOCX.fileManange1.getObject(0, "Groups=", ";").Trim();
             switch (groups)
@@ -79,15 +95,6 @@ namespace logginNameSpace
                     softConfig.IsMeMain = false;
                 }
             }
-
-            InitializeComponent();
-            //淡入
-            if (shareOCX.fileManange1.getObject(0, "Blend=", ";").Trim() != "0")
-            {
-                this.Opacity = 0;
-                timer_blend.Enabled = true;
-            }
-            webManageNameSpace.myWeb.getWebInfo();
         }
 
         /// <summary>

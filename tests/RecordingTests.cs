@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ConfigNameSpace;
+using fileManageNameSpace;
+using serialCtrlNamsSpace;
+using Xunit;
+
+namespace PrileRex.Tests
+{
+    public class RecordingTests
+    {
+        public RecordingTests()
+        {
+            Ui.Run(() => { });
+        }
+
+        static void Record(string checkBox, bool on)
+        {
+            Ui.Run(() => ((CheckBox)Ui.Get(shareOCX.dataSource1, checkBox)).Checked = on);
+        }
+
+        static string[] Lines(string file)
+        {
+            string path = (string)Ui.Get(typeof(fileManage), file);
+            return path == null ? new string[0] : File.ReadAllLines(path);
+        }
+
+        [Fact]
+        public void LearningModeRecordsAScopeFileThatWaveShowLoadsBack()
+        {
+            shareOCX.serialCtrl1.reCalcUartPara(17);
+            Ui.Run(() => shareOCX.serialCtrl1.comboBox3.SelectedIndex = 0);
+            Record("checkBox_scope", true);
+            try
+            {
+                Ui.WaitFor(() => Lines("scopeFile").Length > 20, "learning-mode samples in the .scope file");
+            }
+            finally
+            {
+                Ui.Run(() => shareOCX.serialCtrl1.comboBox3.SelectedIndex = 1);
+            }
+            string file = (string)Ui.Get(typeof(fileManage), "scopeFile");
+            Record("checkBox_scope", false);
+            System.Threading.Thread.Sleep(300);
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal("__ScopeData", lines[0]);
+            Assert.Equal(17, lines[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length);
+
+            object wave = Ui.Get(Ui.Main, "waveShow1");
+            Ui.Run(() =>
+            {
+                Ui.Set(wave, "scopeStr", lines);
+                Ui.Call(wave, "getScopeData");
+            });
+            Assert.Equal(lines.Length - 1, SerialPortStruct.valueCount);
+            int[] last = lines.Last().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+            Assert.Equal(last[0], SerialPortStruct.valueBuffer[lines.Length - 2, 0]);
+            Assert.Equal(last[1], SerialPortStruct.valueBuffer[lines.Length - 2, 1]);
+        }
+
+        [Fact]
+        public void ACcdFilePlaysBackInTheCcdPanel()
+        {
+            ccdNameSpace.ccd panel = Panels.Ccd();
+            Record("checkBox_ccd", true);
+            byte[] line = new byte[134];
+            line[0] = 1;
+            for (int i = 1; i <= 128; i++) line[i] = (byte)(i + 7);
+            fileManage.saveCCDData(line);
+            string file = (string)Ui.Get(typeof(fileManage), "ccdFile");
+            Record("checkBox_ccd", false);
+
+            Ui.Run(() =>
+            {
+                ((ComboBox)Ui.Get(panel, "comboBox1")).SelectedIndex = 1;
+                Ui.Set(panel, "ccdStr", File.ReadAllLines(file));
+                ((Timer)Ui.Get(panel, "timer1")).Enabled = true;
+            });
+            Ui.WaitFor(() => SerialPortStruct.ccdData[1, 0] == 8 && SerialPortStruct.ccdData[1, 127] == 135, "the recorded line to play");
+            Ui.Run(() => ((ComboBox)Ui.Get(panel, "comboBox1")).SelectedIndex = 0);
+        }
+
+        [Fact]
+        public void EachDecodedFrameAddsALineToItsFile()
+        {
+            Panels.Ccd();
+            softConfig.IsRegistered = true;
+            string[] boxes = { "checkBox_scope", "checkBox_excel", "checkBox_cam", "checkBox_ccd", "checkBox_mag" };
+            try
+            {
+                using (Board board = new Board())
+                {
+                    foreach (string box in boxes) Record(box, true);
+                    shareOCX.serialCtrl1.reCalcUartPara(17);
+                    board.Send("scope " + string.Join(" ", Enumerable.Range(1, 17)));
+                    Ui.WaitFor(() => Lines("scopeFile").Length == 2 && Lines("excelFile").Length == 2, "the scope and spreadsheet lines");
+                    Assert.Equal("1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,", Lines("scopeFile")[1]);
+
+                    softConfig.groupID = softConfig.ID_Camera;
+                    Ui.Run(() => ((TabControl)Ui.Get(Ui.Main, "tabControl_main")).SelectedIndex = 2);
+                    Ui.WaitFor(() => CameraNameSpace.cameraInfo.uartRoadBuffer != null, "the camera panel to load");
+                    Ui.Run(() => ((ComboBox)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "comboBox_bigMode")).SelectedIndex = 1);
+                    board.Send("road " + string.Join(" ", Enumerable.Repeat(9, CameraNameSpace.cameraInfo.roadTotalDataNumber - 4)));
+                    Ui.WaitFor(() => Lines("cameraFile").Length == 2, "the road line");
+
+                    softConfig.groupID = softConfig.ID_CCD;
+                    board.Send("ccd 0 " + string.Join(" ", Enumerable.Repeat(5, 128)));
+                    Ui.WaitFor(() => Lines("ccdFile").Length == 2, "the CCD line");
+                    Assert.StartsWith("0,5,5,", Lines("ccdFile")[1]);
+
+                    softConfig.groupID = softConfig.ID_Mag;
+                    board.Send("mag 1 2 3 4");
+                    Ui.WaitFor(() => Lines("magFile").Length == 2, "the MAG line");
+                    Assert.Equal("0,1,2,3,4,", Lines("magFile")[1]);
+                }
+            }
+            finally
+            {
+                foreach (string box in boxes) Record(box, false);
+                softConfig.IsRegistered = false;
+            }
+        }
+    }
+}
