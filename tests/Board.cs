@@ -19,8 +19,14 @@ namespace PrileRex.Tests
             Ui.Run(() => { });
             process = Process.Start(new ProcessStartInfo("python3", Path.Combine(Ui.Root, "stubs", "board.py")) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             string pty = process.StandardOutput.ReadLine();
-            process.OutputDataReceived += (sender, e) => { lock (Lines) Lines.Add(e.Data); };
-            process.BeginOutputReadLine();
+            new System.Threading.Thread(() =>
+            {
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null)
+                {
+                    lock (Lines) Lines.Add(line);
+                }
+            }) { IsBackground = true }.Start();
             if (open)
             {
                 Ui.Run(() =>
@@ -54,6 +60,7 @@ namespace PrileRex.Tests
                 if (shareOCX.serialCtrl1.mySerialPort.IsOpen) shareOCX.serialCtrl1.serialPortCtrl();
             });
             process.Kill();
+            process.WaitForExit();
         }
     }
 }

@@ -95,25 +95,22 @@ namespace PrileRex.Tests
                     foreach (string box in boxes) Record(box, true);
                     shareOCX.serialCtrl1.reCalcUartPara(17);
                     board.Send("scope " + string.Join(" ", Enumerable.Range(1, 17)));
-                    Ui.WaitFor(() => Lines("scopeFile").Length == 2 && Lines("excelFile").Length == 2, "the scope and spreadsheet lines");
-                    Assert.Equal("1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,", Lines("scopeFile")[1]);
+                    Ui.WaitFor(() => Lines("scopeFile").LastOrDefault() == "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17," && Lines("excelFile").LastOrDefault() == Lines("scopeFile").LastOrDefault(), "the scope and spreadsheet lines");
 
                     softConfig.groupID = softConfig.ID_Camera;
                     Ui.Run(() => ((TabControl)Ui.Get(Ui.Main, "tabControl_main")).SelectedIndex = 2);
                     Ui.WaitFor(() => CameraNameSpace.cameraInfo.uartRoadBuffer != null, "the camera panel to load");
                     Ui.Run(() => ((ComboBox)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "comboBox_bigMode")).SelectedIndex = 1);
                     board.Send("road " + string.Join(" ", Enumerable.Repeat(9, CameraNameSpace.cameraInfo.roadTotalDataNumber - 4)));
-                    Ui.WaitFor(() => Lines("cameraFile").Length == 2, "the road line");
+                    Ui.WaitFor(() => Lines("cameraFile").LastOrDefault() == string.Concat(Enumerable.Repeat("9,", CameraNameSpace.cameraInfo.roadTotalDataNumber - 4)), "the road line");
 
                     softConfig.groupID = softConfig.ID_CCD;
                     board.Send("ccd 0 " + string.Join(" ", Enumerable.Repeat(5, 128)));
-                    Ui.WaitFor(() => Lines("ccdFile").Length == 2, "the CCD line");
-                    Assert.StartsWith("0,5,5,", Lines("ccdFile")[1]);
+                    Ui.WaitFor(() => Lines("ccdFile").LastOrDefault()?.StartsWith("0,5,5,") == true, "the CCD line");
 
                     softConfig.groupID = softConfig.ID_Mag;
                     board.Send("mag 1 2 3 4");
-                    Ui.WaitFor(() => Lines("magFile").Length == 2, "the MAG line");
-                    Assert.Equal("0,1,2,3,4,", Lines("magFile")[1]);
+                    Ui.WaitFor(() => Lines("magFile").LastOrDefault() == "0,1,2,3,4,", "the MAG line");
                 }
             }
             finally

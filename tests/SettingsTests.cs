@@ -35,6 +35,7 @@ namespace PrileRex.Tests
         [Fact]
         public void ConfigSavesValuesInRangeAndStopsAtOneOutOfRange()
         {
+            Boxes.Answer("四蓝牙模式", "OK", false);
             Config config = Ui.Run(() => { Config form = new Config(); form.Show(); return form; });
             try
             {

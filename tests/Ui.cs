@@ -71,12 +71,15 @@ namespace PrileRex.Tests
 
         public static void Run(Action action)
         {
-            Main.Invoke(action);
+            Run<object>(() => { action(); return null; });
         }
 
+        /// <summary>Runs on the UI thread; a test fails rather than hangs when that thread is held.</summary>
         public static T Run<T>(Func<T> function)
         {
-            return (T)Main.Invoke(function);
+            IAsyncResult result = Main.BeginInvoke(function);
+            Assert.True(result.AsyncWaitHandle.WaitOne(30000), "the UI thread did not answer");
+            return (T)Main.EndInvoke(result);
         }
 
         public static void WaitFor(Func<bool> condition, string what, int milliseconds = 10000)

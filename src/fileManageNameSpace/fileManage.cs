@@ -20,7 +20,7 @@ namespace fileManageNameSpace
         }
 
         //配置文件与程序在同一目录，每节以"[编号]"开始，每行一项"键值结束符"
-        private string configPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "PrileRexConfig.txt";
+        private string configPath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "PrileRexConfig.txt");
         private List<string> configLines = new List<string>();
 
         public fileManage()
@@ -110,7 +110,7 @@ namespace fileManageNameSpace
         }
 
         //数据文件放在程序目录下的DataFiles中
-        private static string dataFolder = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "DataFiles";
+        private static string dataFolder = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "DataFiles");
         private static string scopeFile, excelFile, cameraFile, ccdFile, magFile;
 
         /// <summary>
