@@ -55,17 +55,29 @@ namespace PrileRex.Tests
             }
             finally
             {
+                shareOCX.fileManange1.refreshObject(9, "UartChs=", ";", "17");
                 Ui.Run(() => config.Close());
             }
         }
 
-        static void ReadConfig(params string[] settings)
+        /// <summary>
+        /// Runs the start's readConfig and returns the frame length it set; the running channel grid
+        /// was made for the old channel count, which is put back before the grid's timer ticks again.
+        /// </summary>
+        static int ReadConfig(params string[] settings)
         {
             for (int i = 0; i < settings.Length; i += 3)
             {
                 shareOCX.fileManange1.refreshObject(Convert.ToInt32(settings[i]), settings[i + 1], ";", settings[i + 2]);
             }
-            Ui.Run(() => Ui.Call(typeof(logginNameSpace.loggin), "readConfig"));
+            return Ui.Run(() =>
+            {
+                int channels = softConfig.mainForm.tabControl_sub.serialCtrl.UartDataNum;
+                Ui.Call(typeof(logginNameSpace.loggin), "readConfig");
+                int frameLength = softConfig.mainForm.tabControl_sub.serialCtrl.totalOneSeriesData;
+                shareOCX.serialCtrl1.reCalcUartPara(channels);
+                return frameLength;
+            });
         }
 
         [Fact]
@@ -87,10 +99,8 @@ namespace PrileRex.Tests
         [Fact]
         public void StartHandsUartChsToTheSerialControl()
         {
-            ReadConfig("9", "UartChs=", "20");
-            Assert.Equal(20, softConfig.mainForm.tabControl_sub.serialCtrl.UartDataNum);
-            Assert.Equal(3 + 20 * 2 + 1, softConfig.mainForm.tabControl_sub.serialCtrl.totalOneSeriesData);
-            ReadConfig("9", "UartChs=", "17");
+            Assert.Equal(3 + 20 * 2 + 1, ReadConfig("9", "UartChs=", "20"));
+            shareOCX.fileManange1.refreshObject(9, "UartChs=", ";", "17");
         }
 
         [Fact]

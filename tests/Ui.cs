@@ -25,6 +25,8 @@ namespace PrileRex.Tests
         public static readonly logginNameSpace.loggin Main;
         /// <summary>The text of the new-version offer that the main window made at start.</summary>
         public static readonly string UpdateOffer;
+        /// <summary>The stand-in web server; it ends when its standard input closes, so it is held here.</summary>
+        private static readonly Process Web;
 
         static Ui()
         {
@@ -44,8 +46,8 @@ namespace PrileRex.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            Process web = Process.Start(new ProcessStartInfo("python3", Path.Combine(Root, "stubs", "webserver.py") + " " + port) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            web.StandardOutput.ReadLine();
+            Web = Process.Start(new ProcessStartInfo("python3", Path.Combine(Root, "stubs", "webserver.py") + " " + port) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            Web.StandardOutput.ReadLine();
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 
             Boxes.Answer("检测到新版本", "Cancel", false);

@@ -946,8 +946,8 @@ namespace CameraNameSpace
                             cameraInfo.cameraMode = 2;
                             cameraInfo.IsUartImgStarted = false;
                             // The old bitmap is disposed before it is replaced, so its GDI handle
-                            // is released. pictureBox1 is repointed right away and never paints a
-                            // disposed image.
+                            // is released. pictureBox1, and pictureBox2 that the road mode points at
+                            // it, are repointed right away and never paint a disposed image.
                             if (cameraInfo.uartImg != null)
                             {
                                 cameraInfo.uartImg.Dispose();
@@ -958,6 +958,7 @@ namespace CameraNameSpace
                             {
                                 cameraInfo.binaryImg = new Bitmap(cameraInfo.uartImgWidth, cameraInfo.uartImgHeight, PixelFormat.Format24bppRgb);
                             }
+                            pictureBox2.Image = cameraInfo.binaryImg;
                             if (comboBox_mode.Text == "手动阈值")
                             {
                                 panel_adjustThr.Visible = true;
