@@ -900,7 +900,7 @@ namespace CameraNameSpace
                     }
                     // Files are numbered img0.bmp, img1.bmp and so on. button_img_Click sorts by
                     // the digits in these names.
-                    cameraInfo.uartImg.Save(imgSubFolder + "img" + imgSavePointer.ToString() + ".bmp");
+                    cameraInfo.uartImg.Save(Path.Combine(imgSubFolder.FullName, "img" + imgSavePointer.ToString() + ".bmp"));
                     System.Media.SystemSounds.Exclamation.Play();
                     imgSavePointer++;
                 }
