@@ -101,6 +101,8 @@ namespace PrileRex.Tests
         [Fact]
         public void CameraRoadAndImageFramesFillTheirBuffers()
         {
+            string images = Path.Combine(Application.StartupPath, "ImgFiles");
+            CheckBox saveImages = (CheckBox)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "checkBox_saveImg");
             softConfig.IsRegistered = true;
             softConfig.groupID = softConfig.ID_Camera;
             try
@@ -113,13 +115,13 @@ namespace PrileRex.Tests
                     Ui.WaitFor(() => cameraInfo.uartRoadBuffer[lines - 1] == (lines - 1) % 200 && cameraInfo.uartRoadBuffer[1] == 1, "the road lines");
 
                     CameraMode(0);
-                    Ui.Run(() => ((CheckBox)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "checkBox_saveImg")).Checked = true);
+                    Ui.Run(() => saveImages.Checked = true);
                     int width = cameraInfo.uartImgWidth, height = cameraInfo.uartImgHeight;
                     board.Send("image " + width + " " + height);
                     Ui.WaitFor(() => Ui.Run(() => ((Label)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "label_uartState")).Text) == "OK", "the whole image");
                     Assert.Equal((byte)((5 + 2 * 7) % 250), cameraInfo.uartImgBuffer[7 * width + 5]);
                     Assert.Equal((byte)((width - 1 + 2 * (height - 1)) % 250), cameraInfo.uartImgBuffer[width * height - 1]);
-                    string saved = Directory.GetFiles(Path.Combine(Application.StartupPath, "ImgFiles"), "img0.bmp", SearchOption.AllDirectories).Single();
+                    string saved = Directory.GetFiles(images, "img0.bmp", SearchOption.AllDirectories).Single();
                     using (Bitmap image = new Bitmap(saved))
                     {
                         Assert.Equal(width, image.Width);
@@ -128,8 +130,8 @@ namespace PrileRex.Tests
             }
             finally
             {
-                Ui.Run(() => ((CheckBox)Ui.Get(Ui.Get(Ui.Main, "groupPanel"), "checkBox_saveImg")).Checked = false);
-                if (Directory.Exists(Path.Combine(Application.StartupPath, "ImgFiles"))) Directory.Delete(Path.Combine(Application.StartupPath, "ImgFiles"), true);
+                Ui.Run(() => saveImages.Checked = false);
+                if (Directory.Exists(images)) Directory.Delete(images, true);
                 softConfig.IsRegistered = false;
             }
         }
