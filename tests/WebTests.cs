@@ -76,6 +76,50 @@ namespace PrileRex.Tests
         }
 
         [Fact]
+        public void ANameWithBackslashesIsSavedInsideTheDownloadFolder()
+        {
+            string outside = Path.Combine(Application.StartupPath, "PrileRex2.2.exe");
+            File.Delete(outside);
+            Assert.Equal("下载成功", Download("http://updates.example/examples/x\\..\\..\\PrileRex2.2.exe"));
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "PrileRex下载", "PrileRex2.2.exe")));
+            Assert.False(File.Exists(outside));
+        }
+
+        [Fact]
+        public void AnUnmarkedXmlWithNoOldOneIsNotLoaded()
+        {
+            string old = Path.Combine(Application.StartupPath, "PrileRex.xml"), downloaded = Path.Combine(Application.StartupPath, "PrileRex下载", "PrileRex.xml");
+            Exception error = Ui.Run(() =>
+            {
+                softUpdate update = new softUpdate();
+                ((Timer)Ui.Get(update, "timer1")).Enabled = false;
+                foreach (string flag in new[] { "HasDownloadedXML", "downloadOk", "newVersionNotify" }) Ui.Set(update, flag, true);
+                xmlManage.IsUsingXml = false;
+                File.Move(old, old + ".kept");
+                File.WriteAllText(downloaded, File.ReadAllText(Xml).Replace("PrileRexSecurityCheckOK", "other"));
+                try
+                {
+                    Ui.Call(update, "timer1_Tick", null, EventArgs.Empty);
+                    Assert.False((bool)Ui.Get(update, "HasDealXML"));
+                    return null;
+                }
+                catch (Exception e) { return e; }
+                finally { File.Move(old + ".kept", old); }
+            });
+            Assert.Null(error);
+            Assert.False(File.Exists(downloaded));
+            Assert.Contains("配置文件异常", Ui.Console());
+        }
+
+        [Fact]
+        public void ABlockWithAGreaterThanSignBeforeATagIsStripped()
+        {
+            System.Threading.Tasks.Task<string> search = System.Threading.Tasks.Task.Run(() => myWeb.searchString("MessageStart", "MessageEnd", "MessageStart 1>0 <b>ok</b>MessageEnd"));
+            Assert.True(search.Wait(5000), "searchString did not end");
+            Assert.Equal("MessageStart 1>0 okMessageEnd", search.Result);
+        }
+
+        [Fact]
         public void TheNewsPageGivesItsBlocksProductsAndCommands()
         {
             Ui.Run(() => { });

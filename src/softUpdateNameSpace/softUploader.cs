@@ -267,6 +267,8 @@ namespace softUpdateNameSpace
                             {
                                 commandShow1.show("Error", "配置文件异常！\n使用旧文件,多次出现请联系管理员", Color.Red);
                                 File.Delete(Application.StartupPath + @"\PrileRex下载\PrileRex.xml");
+                                //没有旧文件:下一次处理报告无法找到配置文件
+                                if (!File.Exists(Application.StartupPath + @"\PrileRex.xml")) { HasDealXML = false; return; }
                             }
                             dealXMLFile(Application.StartupPath + @"\PrileRex.xml");
                             softConfig.mainForm.IsXmlLoadOk = true;
@@ -350,8 +352,9 @@ namespace softUpdateNameSpace
 
         private string getFileName(string str)
         {
-            int first = str.LastIndexOf("/");
-            if (first != -1 && first != str.Length)
+            //文件名取最后一个"/"或"\"之后的部分,保存在下载文件夹之内
+            int first = Math.Max(str.LastIndexOf("/"), str.LastIndexOf("\\"));
+            if (first != -1 && first != str.Length - 1)
             {
                 string temp = str.Substring(first + 1);
                 return temp;
@@ -383,13 +386,13 @@ namespace softUpdateNameSpace
                 label_fileName.Text = "正在下载：" + fileName;
                 downloadSpeedAsZeroCount = 0;
                 downloadOk = false;
+                downloadErr = false;
                 t = new Thread(download);
                 t.Name = "PrileRexDownloader";
                 t.Priority = ThreadPriority.Normal;
                 t.Start();
                 timer_download.Enabled = true;
                 IsDownloading = true;
-                downloadErr = false;
                 lastSize = 0;
                 label_speed.Text = "0KB/s";
                 commandShow1.show("Message", fileName + "正在下载", Color.White);

@@ -42,11 +42,11 @@ namespace webManageNameSpace
             if (start != -1 && end != -1 && start<end)
             {
                 otString = str.Substring(start, (end - start) + strEnd.Length);
-                // Each pass removes one <...> tag. The loop ends once no '<' or no '>' is left.
+                // Each pass removes one <...> tag. The loop ends once no '<', or no '>' after it, is left.
                 while (header != -1 && tail != -1)
                 {
                     header = otString.IndexOf("<", 0);
-                    tail = otString.IndexOf(">", 0);
+                    tail = otString.IndexOf(">", header + 1);
                     if (tail > header && header != -1 && tail != -1)
                         otString = otString.Remove(header, tail - header + 1);
                 }
@@ -61,11 +61,15 @@ namespace webManageNameSpace
         /// </summary>
         public static bool testWebConnect()
         {
-            Ping pingClient = new Ping();
             //配置文件第0节的PingHost=可以指定测试的地址
             string host = fileManange1.getObject(0, "PingHost=", ";");
-            PingReply reply = pingClient.Send(host == "__Error" ? "61.135.169.125" : host);
-            if (reply.Status == IPStatus.Success)
+            PingReply reply = null;
+            using (Ping pingClient = new Ping())
+            {
+                try { reply = pingClient.Send(host == "__Error" ? "61.135.169.125" : host); }
+                catch (PingException) { }
+            }
+            if (reply != null && reply.Status == IPStatus.Success)
             {
                 webConnected = true;
                 return true;
@@ -83,8 +87,8 @@ namespace webManageNameSpace
             string str="";
             try
             {
-                WebClient client=new WebClient();
-                byte[] htmlBytes = client.DownloadData(url);
+                byte[] htmlBytes;
+                using (WebClient client = new WebClient()) htmlBytes = client.DownloadData(url);
 
                 // The page is always decoded as UTF-8, whatever charset it declares.
                 str = Encoding.GetEncoding("utf-8").GetString(htmlBytes);   //transform to string
