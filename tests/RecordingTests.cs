@@ -1,5 +1,9 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
+using CameraNameSpace;
 using System.Linq;
 using System.Windows.Forms;
 using ConfigNameSpace;
@@ -80,6 +84,50 @@ namespace PrileRex.Tests
             });
             Ui.WaitFor(() => SerialPortStruct.ccdData[1, 0] == 8 && SerialPortStruct.ccdData[1, 127] == 135, "the recorded line to play");
             Ui.Run(() => ((ComboBox)Ui.Get(panel, "comboBox1")).SelectedIndex = 0);
+        }
+
+        static void SaveGray(string file, int width, int height, Func<int, byte> grayOfColumn)
+        {
+            using (Bitmap image = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+            {
+                BitmapData data = image.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, image.PixelFormat);
+                byte[] bytes = new byte[data.Stride * height];
+                for (int i = 0; i < bytes.Length; i++) bytes[i] = grayOfColumn(i % data.Stride / 3);
+                Marshal.Copy(bytes, 0, data.Scan0, bytes.Length);
+                image.UnlockBits(data);
+                image.Save(file, ImageFormat.Bmp);
+            }
+        }
+
+        [Fact]
+        public void AReplayedBmpFolderIsListedByNumberAndEachImageBinarised()
+        {
+            string folder = Path.Combine(Ui.Dir, "ReplayImgs");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            SaveGray(Path.Combine(folder, "cover.bmp"), 8, 8, x => 90);
+            SaveGray(Path.Combine(folder, "img2.bmp"), 8, 8, x => 90);
+            SaveGray(Path.Combine(folder, "img10.bmp"), 640, 480, x => (byte)(x * 256 / 640));
+            SerialTests.CameraMode(2);
+            object camera = Ui.Get(Ui.Main, "groupPanel");
+            ListView list = (ListView)Ui.Get(camera, "listView1");
+            Boxes.FileName = Path.Combine(folder, "img2.bmp");
+            Exception error = Ui.Run(() =>
+            {
+                try
+                {
+                    Ui.Call(camera, "button_img_Click", null, EventArgs.Empty);
+                    list.Items[2].Selected = true;
+                    return null;
+                }
+                catch (Exception e) { return e; }
+            });
+            Assert.Null(error);
+            Assert.Equal(new[] { "cover.bmp", "img2.bmp", "img10.bmp" }, Ui.Run(() => list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));
+            // Otsu's threshold of an even gradient lies in its middle
+            Assert.Equal("127", Ui.Run(() => ((TextBox)Ui.Get(camera, "textBox_Thr")).Text));
+            Assert.Equal(new Size(640, 480), cameraInfo.binaryImg.Size);
+            Assert.Equal(new[] { 0, 255 }, Ui.Run(() => new[] { (int)cameraInfo.binaryImg.GetPixel(0, 0).R, (int)cameraInfo.binaryImg.GetPixel(639, 479).R }));
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace PrileRex.Tests
             Assert.Contains("Error", box);
         }
 
-        static void CameraMode(int index)
+        internal static void CameraMode(int index)
         {
             Ui.Run(() => ((TabControl)Ui.Get(Ui.Main, "tabControl_main")).SelectedIndex = 2);
             Ui.WaitFor(() => cameraInfo.uartRoadBuffer != null, "the camera panel to load");

@@ -138,6 +138,8 @@ namespace PrileRex.Tests
     {
         private static readonly Dictionary<string, string> answers = new Dictionary<string, string>();
         private static readonly List<string> answered = new List<string>();
+        /// <summary>The file that the next open-file dialog is answered with.</summary>
+        public static string FileName;
 
         /// <summary>From now on, message boxes whose text contains these words are answered with that button.</summary>
         public static void Answer(string containing, string button, bool forget)
@@ -160,6 +162,13 @@ namespace PrileRex.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
+                if (form.GetType().Name == "DialogForm" && FileName != null)
+                {
+                    object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = FileName;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                    FileName = null;
+                }
                 string text = form.GetType().Name == "MessageBoxForm" ? (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form) : null;
                 lock (answers)
                 {

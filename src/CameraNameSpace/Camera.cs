@@ -262,8 +262,8 @@ namespace CameraNameSpace
         /// <summary>
         /// This lists every .bmp file in the chosen file's folder, ordered by the number formed
         /// from all digits in its name, and selects the first one. Example: "img12.bmp" gets id 12,
-        /// so it sorts after "img9.bmp" even though it comes first alphabetically. The folder may
-        /// hold at most 5000 bitmaps.
+        /// so it sorts after "img9.bmp" even though it comes first alphabetically; a name without
+        /// digits, or with too many for an int, gets id 0. At most 5000 bitmaps are listed.
         /// </summary>
         private void button_img_Click(object sender, EventArgs e)
         {
@@ -288,7 +288,7 @@ namespace CameraNameSpace
                 foreach (FileInfo f in imgFolder.GetFiles())
                 {
                     // The match is case-sensitive, so ".BMP" files are not listed.
-                    if (f.Extension == ".bmp")
+                    if (f.Extension == ".bmp" && pointer < MAXIMG)
                     {
                         string numstr = "";
                         string tsr = f.Name;
@@ -303,7 +303,7 @@ namespace CameraNameSpace
 
                         names[pointer] = new imgNameInfo();
                         names[pointer].name = f.Name;
-                        names[pointer].id = Convert.ToInt32(numstr);
+                        int.TryParse(numstr, out names[pointer].id);
                         pointer++;
                     }
                 }
@@ -444,9 +444,9 @@ namespace CameraNameSpace
                     firstP = (double)(sum - sumleft) / (double)right;
                     // This is the between-class variance times the total squared, which is enough
                     // for comparing splits. Example: left=100 with mean 40 and right=300 with mean
-                    // 200 gives 100*300*160*160 = 768,000,000. left*right is int arithmetic, so
-                    // very large images could overflow before the conversion to double.
-                    double temp = left * right * (SecondP - firstP) * (SecondP - firstP);
+                    // 200 gives 100*300*160*160 = 768,000,000. left*right is taken as double, so
+                    // large images do not overflow.
+                    double temp = (double)left * right * (SecondP - firstP) * (SecondP - firstP);
                     // Strict > keeps the lowest i when several splits tie.
                     if (temp > max)
                     {
@@ -465,7 +465,7 @@ namespace CameraNameSpace
         /// This renders pictureBox2 from cameraInfo.uartImg. In "直方图" mode it draws a histogram
         /// with the Otsu threshold marked. Otherwise it writes a black and white copy into
         /// cameraInfo.binaryImg, using either the automatic threshold or the value in textBox_Thr.
-        /// binaryImg must already exist and be the same size as uartImg.
+        /// binaryImg must already exist; it is made anew at uartImg's size when the two differ.
         /// </summary>
         private unsafe void pictureBox2_Ctrl()
         {
@@ -647,6 +647,11 @@ namespace CameraNameSpace
                     shareOCX.commandShow1.show("Err", "阈值输入错误,自动退出", Color.Red);
                     return;
                 }
+            }
+            if (cameraInfo.binaryImg.Size != cameraInfo.uartImg.Size)
+            {
+                cameraInfo.binaryImg.Dispose();
+                pictureBox2.Image = cameraInfo.binaryImg = new Bitmap(cameraInfo.uartImg.Width, cameraInfo.uartImg.Height, PixelFormat.Format24bppRgb);
             }
             int src_pixelSize = Image.GetPixelFormatSize(cameraInfo.uartImg.PixelFormat);
             int dst_pixelSize = Image.GetPixelFormatSize(cameraInfo.binaryImg.PixelFormat);
