@@ -83,7 +83,35 @@ namespace PrileRex.Tests
                 ((Timer)Ui.Get(panel, "timer1")).Enabled = true;
             });
             Ui.WaitFor(() => SerialPortStruct.ccdData[1, 0] == 8 && SerialPortStruct.ccdData[1, 127] == 135, "the recorded line to play");
+
+            // a line of a sensor that is not configured ends play
+            string[] other = File.ReadAllLines(file);
+            other[1] = ccdNameSpace.ccdClass.ccdNumbers + other[1].Substring(other[1].IndexOf(','));
+            Exception error = Ui.Run(() =>
+            {
+                ((Timer)Ui.Get(panel, "timer1")).Enabled = false;
+                Ui.Set(panel, "ccdStr", other);
+                Ui.Set(panel, "displayPonter", 1);
+                try { Ui.Call(panel, "timer1_Tick", null, EventArgs.Empty); return null; }
+                catch (Exception e) { return e; }
+            });
+            Assert.Null(error);
+            Assert.Contains("播放意外结束", Ui.Console());
             Ui.Run(() => ((ComboBox)Ui.Get(panel, "comboBox1")).SelectedIndex = 0);
+        }
+
+        [Fact]
+        public void ACcdPanelResizedBeforeItsFirstLoadWaitsForIt()
+        {
+            Exception error = Ui.Run(() =>
+            {
+                ccdSensorNameSpace.ccdSensor[] loaded = ccdNameSpace.ccdClass.ccds;
+                ccdNameSpace.ccdClass.ccds = null;
+                try { new ccdNameSpace.ccd().Size = new Size(300, 400); return null; }
+                catch (Exception e) { return e; }
+                finally { ccdNameSpace.ccdClass.ccds = loaded; }
+            });
+            Assert.Null(error);
         }
 
         static void SaveGray(string file, int width, int height, Func<int, byte> grayOfColumn)

@@ -152,6 +152,12 @@ namespace PrileRex.Tests
                     int row = lines % ccdNameSpace.ccdClass.ccds[1].imgRealHeight;
                     Assert.Equal(lines + 1, ccdNameSpace.ccdClass.ccds[1].totalLines);
                     Assert.Equal(150, ccdNameSpace.ccdClass.imgBuffer[1, row * 128 + 50]);
+
+                    // each redraw of the sensor releases the images of the last one
+                    ccdSensorNameSpace.ccdSensor sensor = ccdNameSpace.ccdClass.ccds[1];
+                    Image first = Ui.Run(() => { Ui.Call(sensor, "timer1_Tick", null, EventArgs.Empty); return ((PictureBox)Ui.Get(sensor, "pictureBox_gray")).Image; });
+                    Ui.Run(() => Ui.Call(sensor, "timer1_Tick", null, EventArgs.Empty));
+                    Assert.Throws<ArgumentException>(() => first.Width);
                 }
             }
             finally

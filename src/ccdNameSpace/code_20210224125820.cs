@@ -170,7 +170,8 @@ namespace ccdNameSpace
                         }
                         ponitFind1 = start1 + 1;
                     }
-                    if (list1 == ccdClass.width + 1)
+                    // A line whose sensor id is not below ccdNumbers ends play like a short line.
+                    if (list1 == ccdClass.width + 1 && byteStr[0] < ccdClass.ccdNumbers)
                     {
                         // While paused the line is still parsed and logged but not stored, and the
                         // pointer does not move, so the same line repeats.
@@ -223,7 +224,8 @@ namespace ccdNameSpace
 
         private void ccd_SizeChanged(object sender, EventArgs e)
         {
-            this.reAdustCompoments();
+            // Before the first ccd_Load there are no sensors to lay out.
+            if (ccdClass.ccds != null) this.reAdustCompoments();
         }
         #endregion    
         private void button1_Click(object sender, EventArgs e)

@@ -207,6 +207,7 @@ namespace ccdSensorNameSpace
                 // Any exception while reading the live row leaves the previous images on screen
                 // and skips this tick.
                 shareOCX.commandShow1.show("Error", "SerialPortStruct.ccdData[sensorID, x]处异常 " + sensorID.ToString() + "\r\n", Color.Red);
+                bit.Dispose(); bit_analy.Dispose();
                 return;
             }
 
@@ -234,10 +235,9 @@ namespace ccdSensorNameSpace
 
                             byte val = ccdNameSpace.ccdClass.imgBuffer[sensorID, offset + j];
                             bit_img.SetPixel(j, lineUse, Color.FromArgb((int)val, (int)val, (int)val));
-                            // The history uses val > thr while the live row uses val < thr for
-                            // black, so a value equal to the threshold is black here and white in
-                            // the live row.
-                            val = (byte)((val > thr) ? 255 : 0);
+                            // As in the live row, a value below thr is black and one at or above
+                            // it is white.
+                            val = (byte)((val >= thr) ? 255 : 0);
                             bitBin_img.SetPixel(j, lineUse, Color.FromArgb((int)val, (int)val, (int)val));
                         }
                         line++;
@@ -253,6 +253,7 @@ namespace ccdSensorNameSpace
                 {
                     // With no rows received yet, the logo file is shown in both boxes instead of
                     // history.
+                    bit_img.Dispose(); bitBin_img.Dispose();
                     bit_img = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "logo.png"));
                     bitBin_img = bit_img;
                 }
@@ -260,16 +261,20 @@ namespace ccdSensorNameSpace
             catch
             {
                 shareOCX.commandShow1.show("Error", "ccdClass.imgBuffer[sensorID, offset + j] " + sensorID.ToString() + "\r\n", Color.Red);
+                bit.Dispose(); bit_analy.Dispose(); bit_img.Dispose(); bitBin_img.Dispose();
                 return;
             }
 
 
             // The min and max cover the sampled display columns, not every sensor pixel.
             label_grayExtreme.Text = "最小最大灰度=" + minVal.ToString() + "," + maxVal.ToString();
+            // The last tick's images are released once the new ones are shown.
+            Image[] old = { grayShow.Image, binaryShow.Image, pictureBox_gray.Image, pictureBox_binary.Image };
             grayShow.Image = bit;
             binaryShow.Image = bit_analy;
             pictureBox_gray.Image = bit_img;
             pictureBox_binary.Image = bitBin_img;
+            foreach (Image image in old) if (image != null) image.Dispose();
         }
         #endregion
 
