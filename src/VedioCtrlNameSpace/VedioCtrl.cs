@@ -121,7 +121,9 @@ namespace VedioCtrlNameSpace
                 // The frame is fetched through the system clipboard, so each tick replaces
                 // whatever the user had copied there, and any failure here is swallowed by the
                 // empty catch below.
-                Bitmap SrcBmp = new Bitmap(Clipboard.GetImage());
+                Image clipImg = Clipboard.GetImage();
+                Bitmap SrcBmp = new Bitmap(clipImg);
+                clipImg.Dispose();
 
                 //裁剪并拷贝
                 if (ImgCut.x1 == 0 && ImgCut.y1 == 0 && ImgCut.x2 == 0 && ImgCut.y2 == 0)
@@ -172,23 +174,23 @@ namespace VedioCtrlNameSpace
                     picWith = CutBmp.Width / (comboBox_hang.SelectedIndex + 1);
                 }
 
-                int picHeight;
+                int picHight;
                 //获取采集高度
                 if (comboBox_lie.SelectedIndex == 0)
                 {
-                    picHeight = CutBmp.Height - 1;
+                    picHight = CutBmp.Height - 1;
                 }
                 else
                 {
                     // The same rule applies to rows; for example, a 480-high crop at index 3
                     // becomes 120 high.
-                    picHeight = CutBmp.Height / (comboBox_lie.SelectedIndex + 1);
+                    picHight = CutBmp.Height / (comboBox_lie.SelectedIndex + 1);
                 }
                 
                 
                 
                 //将得到的矩形拉升成采集大小
-                GryBmp2 = new Bitmap(picWith, picHeight);
+                GryBmp2 = new Bitmap(picWith, picHight);
                 Graphics g2 = Graphics.FromImage(GryBmp2);
                 g2.DrawImage(
                     CutBmp
@@ -199,7 +201,10 @@ namespace VedioCtrlNameSpace
 
 
 
+                // The last tick's picture is released once the new one is shown.
+                Image oldCamPic = CamPic.Image;
                 CamPic.Image = GryBmp2;
+                if (oldCamPic != null) oldCamPic.Dispose();
 
                 //更新图像尺度
                 camPicWidth = GryBmp2.Width;
@@ -263,7 +268,8 @@ namespace VedioCtrlNameSpace
                     // thinned picture shown in CamPic.
                     CutBmp.Save(picPath);
                 }
-                
+                SrcBmp.Dispose();
+                CutBmp.Dispose();
             }
             catch
             {
