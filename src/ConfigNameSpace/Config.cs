@@ -503,7 +503,6 @@ namespace ConfigNameSpace
                         return;
                     }
                 }
-                // Parse errors in this block are swallowed silently, with no message.
                 uartImgWidth = this.textBox_slaveNum.Text;
                 num5 = System.Convert.ToInt32(uartImgWidth);
                 if (num5 < 1)
@@ -527,7 +526,7 @@ namespace ConfigNameSpace
             }
             catch
             {
-
+                MessageBox.Show("啊噢！\n输入有问题，请检查输入是否数字");
             }
             // This message appears after any parse failure too; only range failures return before
             // it.

@@ -444,7 +444,7 @@ namespace MagNameSpace
                         {
                             // Only active cells get a label, and k counts active cells in
                             // row-major order, matching the data index used in timer1_Tick.
-                            e.Graphics.DrawString("电感" + k.ToString(), new Font("宋体", 9, FontStyle.Bold), Brushes.Red, new PointF(tmp_j, tmp_i));
+                            using (Font labelFont = new Font("宋体", 9, FontStyle.Bold)) e.Graphics.DrawString("电感" + k.ToString(), labelFont, Brushes.Red, new PointF(tmp_j, tmp_i));
                             k++;
                         }
                         MagGroup.inductors[i, j].Location = new Point(tmp_j, tmp_i - (inductorSensorNameSpace.inductorPara.size + 3));
@@ -452,6 +452,7 @@ namespace MagNameSpace
                     }
                     tmp_i += inductorSensorNameSpace.inductorPara.size + lineSpace;
                 }
+                p.Dispose();
             }
             catch
             { }
@@ -490,7 +491,7 @@ namespace MagNameSpace
                 {
                     if (MagGroup.inductors1[i, j].inductorEffect)
                     {
-                        e.Graphics.DrawString("电感" + k.ToString(), new Font("宋体", 9, FontStyle.Bold), Brushes.Red, new PointF(tmp_j, tmp_i));
+                        using (Font labelFont = new Font("宋体", 9, FontStyle.Bold)) e.Graphics.DrawString("电感" + k.ToString(), labelFont, Brushes.Red, new PointF(tmp_j, tmp_i));
                         k++;
                     }
                     MagGroup.inductors1[i, j].Location = new Point(tmp_j, tmp_i - (inductorSensorNameSpace.inductorPara.size + 3));
@@ -498,14 +499,14 @@ namespace MagNameSpace
                 }
                 tmp_i += inductorSensorNameSpace.inductorPara.size + lineSpace1;
             }
+            p.Dispose();
         }
         /// <summary>
         /// 重设电感模型数量
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            // Both values default to 1. A non-numeric entry reports an error but does not return,
-            // so 1 is saved below in its place.
+            // A non-numeric entry reports an error and returns, so nothing is saved.
             int j = 1;
             int i = 1;
             try
@@ -522,6 +523,7 @@ namespace MagNameSpace
             catch
             {
                 PrileRex.shareOCX.commandShow1.show("Error", "列数输入值非法！", Color.Red);
+                return;
             }
             try
             {
@@ -535,6 +537,7 @@ namespace MagNameSpace
             catch
             {
                 PrileRex.shareOCX.commandShow1.show("Error", "行数输入值非法！", Color.Red);
+                return;
             }
             // Oversize grids only produce warnings. The values are still saved.
             if(inductorSensorNameSpace.inductorPara.size*2*j >= this.Width)
@@ -571,6 +574,7 @@ namespace MagNameSpace
             catch
             {
                 PrileRex.shareOCX.commandShow1.show("Error", "列数输入值非法！", Color.Red);
+                return;
             }
             try
             {
@@ -584,6 +588,7 @@ namespace MagNameSpace
             catch
             {
                 PrileRex.shareOCX.commandShow1.show("Error", "行数输入值非法！", Color.Red);
+                return;
             }
             if (inductorSensorNameSpace.inductorPara.size * 2 * j >= this.Width)
             {

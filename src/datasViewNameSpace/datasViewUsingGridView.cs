@@ -166,6 +166,8 @@ namespace datasViewNameSpace
                     for (int j = 0; j < 3; j++)
                     {
                         int locattion = i * 3 + j;
+                        // Spare cells past the last channel stay blank and are not saved.
+                        if (locattion >= softConfig.mainForm.tabControl_sub.serialCtrl.UartDataNum) continue;
                         string temp = dataGridView1[j * 3, i].EditedFormattedValue.ToString().Trim();
                         // A blank name resets to the default "NCh". A name that does not start
                         // with a digit gets the channel index in front, e.g. "Temp" on channel 4

@@ -83,6 +83,7 @@ namespace inductorSensorNameSpace
             {
                 components.Dispose();
             }
+            if (disposing) f.Dispose();
             base.Dispose(disposing);
         }
 

@@ -142,6 +142,7 @@ namespace serialCtrlNamsSpace
                 }
 
                 button1.Text = "Close(&D)";
+                if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                 pictureBox1.Image = new Bitmap("BlueTooth.png");
                 PrileRex.shareOCX.commandShow1.show("Message", "Port Open", Color.White);
                 System.Media.SystemSounds.Exclamation.Play();
@@ -177,6 +178,7 @@ namespace serialCtrlNamsSpace
             {
                 mySerialPort.Close();
                 button1.Text = "Open(&D)";
+                if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                 pictureBox1.Image = new Bitmap("BlueTooth2.png");
 
                 // Closing the port also ends any running capture to file, so a later open does not
@@ -251,7 +253,7 @@ namespace serialCtrlNamsSpace
                              */
                             string totalStr = "";
                             // Bytes are gathered into one string and appended with a single
-                            // Invoke. Invoking once per byte would flood the UI thread. Each loop
+                            // BeginInvoke. Invoking once per byte would flood the UI thread. Each loop
                             // stops as soon as the view mode changes or the port is being closed.
                             while (mySerialPort.BytesToRead > 0)
                             {
@@ -266,8 +268,9 @@ namespace serialCtrlNamsSpace
 
                             }
                             // DataReceived runs on a worker thread, so the text box must be
-                            // updated through Invoke on the UI thread.
-                            PrileRex.shareOCX.debugHelper1.richTextBox1.Invoke((MethodInvoker)delegate()
+                            // updated on the UI thread; BeginInvoke does not wait for it, so a
+                            // port close running there cannot deadlock with this handler.
+                            PrileRex.shareOCX.debugHelper1.richTextBox1.BeginInvoke((MethodInvoker)delegate()
                             {
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.AppendText(totalStr);
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.ScrollToCaret();
@@ -291,7 +294,7 @@ namespace serialCtrlNamsSpace
 
                             }
 
-                            PrileRex.shareOCX.debugHelper1.richTextBox1.Invoke((MethodInvoker)delegate()
+                            PrileRex.shareOCX.debugHelper1.richTextBox1.BeginInvoke((MethodInvoker)delegate()
                             {
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.AppendText(totalStr);
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.ScrollToCaret();
@@ -314,7 +317,7 @@ namespace serialCtrlNamsSpace
               /*
        * 串口数据显示CPU占用率过高解决
        */
-                            PrileRex.shareOCX.debugHelper1.richTextBox1.Invoke((MethodInvoker)delegate()
+                            PrileRex.shareOCX.debugHelper1.richTextBox1.BeginInvoke((MethodInvoker)delegate()
                             {
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.AppendText(totalStr);
                                 PrileRex.shareOCX.debugHelper1.richTextBox1.ScrollToCaret();
@@ -359,7 +362,7 @@ namespace serialCtrlNamsSpace
                             */
                             if (sum == SerialPortStruct.receiveBuffer[SerialPortStruct.receiveCount - 1])
                             {
-                                freequency++;	                                   //频率计算
+                                System.Threading.Interlocked.Increment(ref freequency);	//频率计算
                                 // When the sample buffer is full, the frame's values are dropped
                                 // and recording restarts at row 0 on the next frame.
                                 if (SerialPortStruct.valueCount < SerialPortStruct.valueBuffer.GetLength(0))
@@ -586,7 +589,7 @@ namespace serialCtrlNamsSpace
                                             // consumed.
                                             if (ccdId < ccdNameSpace.ccdClass.ccdNumbers)
                                             {
-                                                for (i = 0; i < ccdNameSpace.ccdClass.CCDtotalDataNum - 3 - 1; i++)
+                                                for (i = 0; i < ccdNameSpace.ccdClass.CCDtotalDataNum - 5; i++)
                                                 {
                                                     SerialPortStruct.ccdData[ccdId, i] = SerialPortStruct.receiveBuffer[SerialPortStruct.receiveCount - ccdNameSpace.ccdClass.CCDtotalDataNum + 3 + 1 + i];
                                                     ccdDataBuffer[1 + i] = SerialPortStruct.ccdData[ccdId, i];
@@ -795,8 +798,7 @@ namespace serialCtrlNamsSpace
         {
             // The timer runs every 3000 ms, so dividing the count of valid scope frames by 3 gives
             // frames per second. Example: 90 frames in a tick gives 30.
-            SerialPortStruct.frenquency = freequency / 3;               //3s计算一次频率
-            freequency = 0;
+            SerialPortStruct.frenquency = System.Threading.Interlocked.Exchange(ref freequency, 0) / 3;               //3s计算一次频率
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)

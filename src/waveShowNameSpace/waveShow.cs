@@ -443,7 +443,8 @@ namespace waveShowNameSpace
                                     if(checkBox_Dot.Checked==true)
                                         e.Graphics.FillEllipse(brush, (int)p[z].X - 3, (int)p[z].Y - 3, 6, 6);
                                 }
-                                e.Graphics.DrawLines(new Pen(colors[i]), p);
+                                using (Pen pen = new Pen(colors[i])) e.Graphics.DrawLines(pen, p);
+                                brush.Dispose();
                             }
                         }
                     }
@@ -462,7 +463,7 @@ namespace waveShowNameSpace
                             {
                                 p[i] = drawCCDPoint[num_ccd,i];
                             }
-                            e.Graphics.DrawLines(new Pen(colors[0]), p);
+                            using (Pen pen = new Pen(colors[0])) e.Graphics.DrawLines(pen, p);
                         }
                     }
                 }
@@ -652,13 +653,13 @@ namespace waveShowNameSpace
                         {
                             SerialPortStruct.ChanelNameForTransfer[show_index] = SerialPortStruct.ChanelName[ii];
                             SerialPortStruct.valueBuffer[SerialPortStruct.valueCount, show_index] = SerialPortStruct.ChanelBuffer[ii];
-                            if (SerialPortStruct.valueMax[0] < SerialPortStruct.ChanelBuffer[ii])
+                            if (SerialPortStruct.valueMax[show_index] < SerialPortStruct.ChanelBuffer[ii])
                             {
-                                SerialPortStruct.valueMax[0] = SerialPortStruct.ChanelBuffer[ii];
+                                SerialPortStruct.valueMax[show_index] = SerialPortStruct.ChanelBuffer[ii];
                             }
-                            else if (SerialPortStruct.valueMin[0] > SerialPortStruct.ChanelBuffer[ii])
+                            if (SerialPortStruct.valueMin[show_index] > SerialPortStruct.ChanelBuffer[ii])
                             {
-                                SerialPortStruct.valueMin[0] = SerialPortStruct.ChanelBuffer[ii];
+                                SerialPortStruct.valueMin[show_index] = SerialPortStruct.ChanelBuffer[ii];
                             }
                             show_index++;
                         }
