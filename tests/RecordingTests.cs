@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.InteropServices;
-using CameraNameSpace;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using CameraNameSpace;
 using ConfigNameSpace;
 using fileManageNameSpace;
 using serialCtrlNamsSpace;
@@ -87,13 +87,12 @@ namespace PrileRex.Tests
             // a line of a sensor that is not configured ends play
             string[] other = File.ReadAllLines(file);
             other[1] = ccdNameSpace.ccdClass.ccdNumbers + other[1].Substring(other[1].IndexOf(','));
-            Exception error = Ui.Run(() =>
+            Exception error = Ui.Thrown(() =>
             {
                 ((Timer)Ui.Get(panel, "timer1")).Enabled = false;
                 Ui.Set(panel, "ccdStr", other);
                 Ui.Set(panel, "displayPonter", 1);
-                try { Ui.Call(panel, "timer1_Tick", null, EventArgs.Empty); return null; }
-                catch (Exception e) { return e; }
+                Ui.Call(panel, "timer1_Tick", null, EventArgs.Empty);
             });
             Assert.Null(error);
             Assert.Contains("播放意外结束", Ui.Console());
@@ -103,12 +102,11 @@ namespace PrileRex.Tests
         [Fact]
         public void ACcdPanelResizedBeforeItsFirstLoadWaitsForIt()
         {
-            Exception error = Ui.Run(() =>
+            Exception error = Ui.Thrown(() =>
             {
                 ccdSensorNameSpace.ccdSensor[] loaded = ccdNameSpace.ccdClass.ccds;
                 ccdNameSpace.ccdClass.ccds = null;
-                try { new ccdNameSpace.ccd().Size = new Size(300, 400); return null; }
-                catch (Exception e) { return e; }
+                try { new ccdNameSpace.ccd().Size = new Size(300, 400); }
                 finally { ccdNameSpace.ccdClass.ccds = loaded; }
             });
             Assert.Null(error);
@@ -140,15 +138,10 @@ namespace PrileRex.Tests
             object camera = Ui.Get(Ui.Main, "groupPanel");
             ListView list = (ListView)Ui.Get(camera, "listView1");
             Boxes.FileName = Path.Combine(folder, "img2.bmp");
-            Exception error = Ui.Run(() =>
+            Exception error = Ui.Thrown(() =>
             {
-                try
-                {
-                    Ui.Call(camera, "button_img_Click", null, EventArgs.Empty);
-                    list.Items[2].Selected = true;
-                    return null;
-                }
-                catch (Exception e) { return e; }
+                Ui.Call(camera, "button_img_Click", null, EventArgs.Empty);
+                list.Items[2].Selected = true;
             });
             Assert.Null(error);
             Assert.Equal(new[] { "cover.bmp", "img2.bmp", "img10.bmp" }, Ui.Run(() => list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));

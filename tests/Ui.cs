@@ -76,6 +76,16 @@ namespace PrileRex.Tests
             Run<object>(() => { action(); return null; });
         }
 
+        /// <summary>Runs on the UI thread and returns what the action threw there, or null.</summary>
+        public static Exception Thrown(Action action)
+        {
+            return Run<Exception>(() =>
+            {
+                try { action(); return null; }
+                catch (Exception e) { return e; }
+            });
+        }
+
         /// <summary>Runs on the UI thread; a test fails rather than hangs when that thread is held.</summary>
         public static T Run<T>(Func<T> function)
         {

@@ -89,7 +89,7 @@ namespace PrileRex.Tests
         public void AnUnmarkedXmlWithNoOldOneIsNotLoaded()
         {
             string old = Path.Combine(Application.StartupPath, "PrileRex.xml"), downloaded = Path.Combine(Application.StartupPath, "PrileRex下载", "PrileRex.xml");
-            Exception error = Ui.Run(() =>
+            Exception error = Ui.Thrown(() =>
             {
                 softUpdate update = new softUpdate();
                 ((Timer)Ui.Get(update, "timer1")).Enabled = false;
@@ -101,9 +101,7 @@ namespace PrileRex.Tests
                 {
                     Ui.Call(update, "timer1_Tick", null, EventArgs.Empty);
                     Assert.False((bool)Ui.Get(update, "HasDealXML"));
-                    return null;
                 }
-                catch (Exception e) { return e; }
                 finally { File.Move(old + ".kept", old); }
             });
             Assert.Null(error);
